@@ -15,6 +15,7 @@ public class ScreenTests
         Console.SetOut(output);
         Environment.SetEnvironmentVariable("SERVER_URL", "http://localhost:8080");
         Environment.SetEnvironmentVariable("PACKAGE_NAME", "com.example.scores");
+        Environment.SetEnvironmentVariable("ENABLE_LOG", null);
         SceneManager.sceneLoaded = Program.Open;
     }
 
