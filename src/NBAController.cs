@@ -9,6 +9,7 @@ public class NBAController : MonoBehaviour {
     private UniWebView webView;
     public RectTransform rect;
     public GameObject loading;
+    private IEnumerator stopLoading;
 
     public Text titleText;
     public static string tileTextString = "MLB";
@@ -33,8 +34,8 @@ public class NBAController : MonoBehaviour {
 
         webView.OnPageFinished += (view, statusCode, url) => {
             webView.Show();
-            StopCoroutine(StopLoading());
-            StartCoroutine(StopLoading());
+            if (stopLoading != null) StopCoroutine(stopLoading);
+            StartCoroutine(stopLoading = StopLoading());
         };
         webView.OnMessageReceived += OnReceivedMessage;
 
