@@ -12,7 +12,7 @@ public class NBAController : MonoBehaviour {
     private IEnumerator stopLoading;
 
     public Text titleText;
-    public static string tileTextString = "MLB";
+    public static string titleTextString = "MLB";
 
     private string tournament = "mlb";
     #region 日期选择
@@ -24,7 +24,7 @@ public class NBAController : MonoBehaviour {
     #endregion
     // Use this for initialization
     void Start () {
-        titleText.text = tileTextString;
+        titleText.text = titleTextString;
         GameObject webViewGameObject = new GameObject("UniWebView");
         webView = webViewGameObject.AddComponent<UniWebView>();
 

@@ -52,7 +52,7 @@ public class ScreenTests
     {
         Environment.SetEnvironmentVariable("AGENT", "TestAgent");
         var screen = OpenScreen();
-        Assert.Equal(NBAController.tileTextString, screen.titleText.text);
+        Assert.Equal(NBAController.titleTextString, screen.titleText.text);
         Printed("[webview] agent TestAgent");
         Loaded("/mlb/event?" + Query);
         Assert.True(screen.loading.activeSelf);
