@@ -1,4 +1,4 @@
-// The start: does the Unity player's part. It builds the scenes, taps buttons and runs frames.
+// Stand-in for the Unity player: it builds the scenes, taps buttons and runs frames.
 using System;
 using System.Reflection;
 using UnityEngine;
